@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class tutorial_shoot : MonoBehaviour
+{
+    public tutorial tut_script;
+    bool is_hitted;
+    MouseLook mouse_look_script;
+    // Use this for initialization
+    void Start()
+    {
+        mouse_look_script = GameObject.FindGameObjectWithTag("Player").GetComponent<MouseLook>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Runs only until the first hit. After that the center-screen check stops for good.
+        if (!is_hitted)
+        {
+
+            int o = 256;  //mask of layer 8; inverted below so every other layer is hit
+            o = ~o;
+
+
+            Vector3 init_pos = Vector3.zero;
+            // The ray goes through the screen center, where the crosshair sits.
+            Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0f));
+            RaycastHit hits;
+
+
+            // Hits are checked up to 2000 units, on every layer except 8.
+            if (Physics.Raycast(ray.origin, ray.direction * 2000, out hits, 2000f, o))     //out hit stores all info abt that point from ray
+            {
+
+                init_pos = hits.point;
+                GameObject found_object = hits.transform.gameObject;
+                if (found_object != null)
+                {
+                    if (found_object.tag == "head" || found_object.tag == "enemy_soldier")
+                    {
+                        is_hitted = true;
+
+                        // Freezes looking so the view stays on the enemy while the shoot panel
+                        // shows.
+                        mouse_look_script.enabled = false;
+                        tut_script.shoot_enemy();
+                    }
+                }
+
+
+            }
+        }
+    }
+
+    public void make_mouse_look_script_false()
+    {
+        mouse_look_script.enabled = false;
+    }
+}
