@@ -35,7 +35,7 @@ public class level_selection_locking : MonoBehaviour
 
 				unlocked_levels [i].SetActive (true);
 				unlocked_levels [i].GetComponentInChildren<rotate> ().enabled = false;
-				unlocked_levels [levels_unlocked].GetComponentInChildren<rotate> ().enabled = true;
+				if (lev_test <= mission_sel_locking.levels_in_mission) unlocked_levels [lev_test].GetComponentInChildren<rotate> ().enabled = true;
 
 			} else {
 				unlocked_levels [i].SetActive (false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class class_of_trans : MonoBehaviour
+{
+    public Transform[] trasn;
+}

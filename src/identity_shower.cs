@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class identity_shower : MonoBehaviour
+{
+    public bool target_is_high;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class player_damage_controller : MonoBehaviour
+{
+}
