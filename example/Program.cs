@@ -78,9 +78,14 @@ public static class Program
         if (player != null)
         {
             Vector3 angles = player.transform.rotation.eulerAngles;
-            Console.WriteLine(FormattableString.Invariant($"player: yaw {signed(angles.y):0.0}, pitch {0 - signed(angles.x):0.0}, field of view {Camera.main.fieldOfView:0.0}, ")
-                + "looking " + (player.GetComponent<MouseLook>().enabled ? "on" : "frozen") + FormattableString.Invariant($", fade {Scenes.find("fade").GetComponent<Image>().color.a:0.00}"));
+            string looking = player.GetComponent<MouseLook>().enabled ? "on" : "frozen";
+            float fade = Scenes.find("fade").GetComponent<Image>().color.a;
+            Console.WriteLine(FormattableString.Invariant(
+                $"player: yaw {signed(angles.y):0.0}, pitch {0 - signed(angles.x):0.0}, field of view {Camera.main.fieldOfView:0.0}, looking {looking}, fade {fade:0.00}"));
         }
+        string[] black = UnityEngine.Object.FindObjectsOfType<Image>().Where(i => i.color.Equals(Color.black)).Select(i => i.gameObject.name).ToArray();
+        if (black.Length > 0)
+            Console.WriteLine("black buttons: " + string.Join(", ", black));
         GameObject levels = Scenes.find("level_selection_panel");
         if (levels != null && levels.activeInHierarchy)
             Console.WriteLine("open levels: " + string.Join(" ", Enumerable.Range(1, mission_sel_locking.levels_in_mission).Where(i => Scenes.find("level_" + i).activeSelf))
