@@ -88,8 +88,11 @@ public static class Program
             Console.WriteLine("black buttons: " + string.Join(", ", black));
         GameObject levels = Scenes.find("level_selection_panel");
         if (levels != null && levels.activeInHierarchy)
-            Console.WriteLine("open levels: " + string.Join(" ", Enumerable.Range(1, mission_sel_locking.levels_in_mission).Where(i => Scenes.find("level_" + i).activeSelf))
-                + "; marker on: " + string.Join(" ", Enumerable.Range(1, mission_sel_locking.levels_in_mission).Where(i => Scenes.find("marker_" + i).GetComponent<rotate>().enabled)));
+        {
+            int[] buttons = Enumerable.Range(1, mission_sel_locking.levels_in_mission).ToArray();
+            Console.WriteLine("open levels: " + string.Join(" ", buttons.Where(i => Scenes.find("level_" + i).activeSelf))
+                + "; marker on: " + string.Join(" ", buttons.Where(i => Scenes.find("marker_" + i).GetComponent<rotate>().enabled)));
+        }
         foreach (GameObject enemy in Scenes.enemies)
             Console.WriteLine("enemy " + enemy.name + ": " + enemy.tag + ", " + (enemy.activeInHierarchy ? "there" : "gone"));
         GameObject gui = GameObject.FindGameObjectWithTag("ingamegui");

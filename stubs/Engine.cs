@@ -323,7 +323,7 @@ namespace UnityEngine
             {
                 if (b.awoken && b.enabled)
                     call(b, "OnDisable");
-                timers.RemoveAll(t => t.owner == b && t.routine != null);
+                (b as MonoBehaviour)?.StopAllCoroutines();
             }
             foreach (GameObject child in children(go))
                 if (child.activeSelf)
