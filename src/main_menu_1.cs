@@ -52,7 +52,6 @@ public class main_menu_1 : MonoBehaviour
 	{
 		// Must run before anything reads these keys, because GetInt returns 0 for a missing key.
 		set_player_prefs ();//this function set the right value to the player prefabs to be used for track the progress in the game and play the game
-		PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 
 
 		// The key is written as soon as the menu first starts, so the language panel appears only
@@ -322,10 +321,9 @@ public class main_menu_1 : MonoBehaviour
 	//this function is called when the player wants to toggle between the music status
 	public void music_clicked (GameObject button_clicked)
 	{
-		// The btn_color key persists, so the default colour is captured only while the key is
-		// absent. music_clicked and sound_clicked share the key, so whichever runs first captures
-		// it.
-		if (!PlayerPrefs.HasKey ("btn_color")) {
+		// default_color is captured on the first click of each start, before any button turns
+		// black; music_clicked and sound_clicked share it, so whichever runs first captures it.
+		if (default_color.a == 0) {
 			default_color = button_clicked.GetComponent<Image> ().color;//this is the color of the ui button from the panel set in the editor
 			PlayerPrefs.SetInt ("btn_color", 1);
 		}
@@ -363,8 +361,8 @@ public class main_menu_1 : MonoBehaviour
 	public void sound_clicked (GameObject sound_btnClicked)
 	{
 
-		// The same one-time colour capture as in music_clicked, sharing the btn_color key.
-		if (!PlayerPrefs.HasKey ("btn_color")) {
+		// The same one-time colour capture as in music_clicked, sharing default_color.
+		if (default_color.a == 0) {
 			default_color = sound_btnClicked.GetComponent<Image> ().color;
 			PlayerPrefs.SetInt ("btn_color", 1);
 		}

@@ -40,6 +40,7 @@ public class tutorial : MonoBehaviour
     public void shoot_tut()
     {
         PlayerPrefs.SetInt("tut", 3);
+        is_tut_running = false;
         shoot_tut_panel.SetActive(false);
         // Restores looking, which tutorial_shoot turned off on the hit.
         GameObject.FindGameObjectWithTag("Player").GetComponent<MouseLook>().enabled = true;

@@ -85,16 +85,26 @@ public class MenuTests
         run("press menu music_clicked music_on", "wait 0.1");
         Assert.Equal("no", PlayerPrefs.GetString("Music"));
         Assert.False(GameManager1.isMusicMute || sounds.music.mute);
+        Assert.Equal(1, find("music_off").GetComponent<Image>().color.a);
     }
 
     [Fact]
     public void exit_asks_for_a_rating_then_offers_sharing_and_quits()
     {
-        run("menu", "press menu exit");
+        run("menu", "press menu exit", "press menu yes_or_no 1");
         Assert.True(shown("rate_us_panel"));
+        Assert.False(shown("want_to_rate"));
         Assert.Equal(new[] { "open url: " + links.rate_us_link }, run("press menu rate_us_btn_pressed", "press menu exit"));
         Assert.True(shown("share_panel"));
-        Assert.Equal(new[] { "quit", "quit" }, run("press menu yes_or_no 0", "press menu share_close_main_menu_pressed"));
+        Assert.Equal(new[] { "quit" }, run("press menu share_close_main_menu_pressed"));
+        // A player who declines is not asked again on a later start.
+        PlayerPrefs.DeleteAll();
+        run("menu", "press menu exit");
+        Assert.True(shown("want_to_rate"));
+        Assert.Equal(new[] { "quit" }, run("press menu yes_or_no 0"));
+        run("menu", "press menu exit");
+        Assert.True(shown("share_panel"));
+        Assert.False(shown("want_to_rate") || shown("rate_us_panel"));
     }
 
     [Fact]
