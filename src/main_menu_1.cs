@@ -325,7 +325,6 @@ public class main_menu_1 : MonoBehaviour
 		// black; music_clicked and sound_clicked share it, so whichever runs first captures it.
 		if (default_color.a == 0) {
 			default_color = button_clicked.GetComponent<Image> ().color;//this is the color of the ui button from the panel set in the editor
-			PlayerPrefs.SetInt ("btn_color", 1);
 		}
 
 		// Both buttons go back to default_color and the clicked one turns black, so black marks
@@ -364,7 +363,6 @@ public class main_menu_1 : MonoBehaviour
 		// The same one-time colour capture as in music_clicked, sharing default_color.
 		if (default_color.a == 0) {
 			default_color = sound_btnClicked.GetComponent<Image> ().color;
-			PlayerPrefs.SetInt ("btn_color", 1);
 		}
 		settings_sound_btn [0].GetComponent<Image> ().color = default_color;
 		settings_sound_btn [1].GetComponent<Image> ().color = default_color;
