@@ -19,7 +19,7 @@ public class array_start_pos : MonoBehaviour
     public Transform[] gentle_man_pos_escape_mission;
     public int spwan_gentle_man_escape_mission = 0;
     public string[] texts_for_level_fail;
-    private int temp_var = 0;
+    private int spawned_count = 0;
     private bool yes_spawn;
     
 	/// <summary>
@@ -41,14 +41,14 @@ public class array_start_pos : MonoBehaviour
     {
         if (yes_spawn && is_escape_mission)
         {
-            // While spawning, temp_var climbs by one per frame and stops once it equals
+            // While spawning, spawned_count climbs by one per frame and stops once it equals
             // spwan_gentle_man_escape_mission.
-            if (spwan_gentle_man_escape_mission == temp_var)
+            if (spwan_gentle_man_escape_mission == spawned_count)
             {
                 yes_spawn = false;
                 return;
             }
-            temp_var = temp_var + 1;
+            spawned_count = spawned_count + 1;
         }
 	}
 

@@ -12,7 +12,7 @@ public class gentle_man_walk_run : MonoBehaviour {
     bool local_flag_for_alarm;
     enemy_damage enemy_damage_script; 
     public Animator anim_controller;
-    int local_temp;
+    int points_reached;
     bool once;
     public int my_spawn_id_is = 0;
     
@@ -36,9 +36,9 @@ public class gentle_man_walk_run : MonoBehaviour {
         }
         else
         {
-            // local_temp is still 0 here, so escape targets start at the first gentle_man_pos
+            // points_reached is still 0 here, so escape targets start at the first gentle_man_pos
             // point.
-            dest_pos = GameObject.FindGameObjectWithTag("gentle_man_pos").GetComponent<class_of_trans>().trasn[local_temp];
+            dest_pos = GameObject.FindGameObjectWithTag("gentle_man_pos").GetComponent<class_of_trans>().trasn[points_reached];
         }	
     }
 	
@@ -79,10 +79,10 @@ public class gentle_man_walk_run : MonoBehaviour {
                 if (dist <= 0.2f)
                 {
                     walk_or_run = false;
-                    // local_temp counts reached points. With points_to_go 2, the first arrival
+                    // With points_to_go 2, the first arrival
                     // talks and then heads to trasn[1], and the second arrival ends the route.
-                    local_temp = local_temp + 1;
-                    if (local_temp >= points_to_go)
+                    points_reached = points_reached + 1;
+                    if (points_reached >= points_to_go)
                     {
                         // Only a high-value target loses the mission, and never after the game has
                         // ended.
@@ -112,21 +112,21 @@ public class gentle_man_walk_run : MonoBehaviour {
     {
         anim_controller.SetBool("attack_start", true);
         speed = 2;
-        // The last point is the exit. Setting local_temp to points_to_go makes the next arrival
+        // The last point is the exit. Setting points_reached to points_to_go makes the next arrival
         // end the route.
         dest_pos = GameObject.FindGameObjectWithTag("gentle_man_pos").GetComponent<class_of_trans>().trasn[points_to_go - 1];
-        local_temp = points_to_go;
+        points_reached = points_to_go;
         walk_or_run = true;
     }//start action function end
     
     public void goto_next_pos()
     {
-        dest_pos = GameObject.FindGameObjectWithTag("gentle_man_pos").GetComponent<class_of_trans>().trasn[local_temp];
+        dest_pos = GameObject.FindGameObjectWithTag("gentle_man_pos").GetComponent<class_of_trans>().trasn[points_reached];
     }//goto next pos function end
 
-    public void my_spawn_is_gentleman_is(int temp)
+    public void my_spawn_is_gentleman_is(int spawn_id)
     {
-        my_spawn_id_is = temp;
+        my_spawn_id_is = spawn_id;
     }
 
 }//script end

@@ -14,15 +14,15 @@ public class level_selection_locking : MonoBehaviour
 		levels_unlocked = PlayerPrefs.GetInt ("levels_unlocked");
 
 		mission_selected = main_menu_1.mission_no;
-		int lev_test;
+		int levels_open;
 		// With 10 levels per mission and 13 unlocked, mission 1 shows 3 open levels, mission 0
 		// shows all 10, and mission 2 shows none.
 		if (levels_unlocked / mission_sel_locking.levels_in_mission == mission_selected) {
-			lev_test = levels_unlocked % mission_sel_locking.levels_in_mission;
+			levels_open = levels_unlocked % mission_sel_locking.levels_in_mission;
 		} else if (levels_unlocked / mission_sel_locking.levels_in_mission < mission_selected) {
-			lev_test = 0;
+			levels_open = 0;
 		} else {
-			lev_test = levels_unlocked;
+			levels_open = levels_unlocked;
 		}
 
 		// Indexes run from 1 to levels_in_mission, so both arrays need one extra slot; index 0 is
@@ -31,18 +31,18 @@ public class level_selection_locking : MonoBehaviour
 
 
 
-			if (i <= lev_test) {
+			if (i <= levels_open) {
 
 				unlocked_levels [i].SetActive (true);
 				unlocked_levels [i].GetComponentInChildren<rotate> ().enabled = false;
-				if (lev_test <= mission_sel_locking.levels_in_mission) unlocked_levels [lev_test].GetComponentInChildren<rotate> ().enabled = true;
+				if (levels_open <= mission_sel_locking.levels_in_mission) unlocked_levels [levels_open].GetComponentInChildren<rotate> ().enabled = true;
 
 			} else {
 				unlocked_levels [i].SetActive (false);
 				unlocked_levels [i].GetComponentInChildren<rotate> ().enabled = false;
 			}
 
-			if (i > lev_test) {
+			if (i > levels_open) {
 
 				locked_levels [i].SetActive (true);
 			} else {

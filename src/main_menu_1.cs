@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Main_m enu_1.
+/// main_menu_1.
 /// This is the main class for the Main menu/home screen
 /// the entry or the home screen of the game
 /// this class manages the creation and calling of other panels in the scene
@@ -163,18 +163,18 @@ public class main_menu_1 : MonoBehaviour
 	//yes button
 	//this function is called when the user  wants to rate us and  take proper action
 	//if the user do not want to rate us then rate us pop button is deactivated or activated
-	public void yes_or_no (int temp)
+	public void yes_or_no (int answer)
 	{
 
 		// Only 1 and 0 act; any other value leaves the prompt and the stored answer unchanged.
 		// Choosing 0 also quits the app.
-		if (temp == 1) {
+		if (answer == 1) {
 			want_to_rate.SetActive (false);//want to rate us is deactivated and rate us is activated
 
 			PlayerPrefs.SetInt ("yes_no_rate_us", 1);//prefab set to the correct value
 
 			show_pop_up ();
-		} else if (temp == 0) {
+		} else if (answer == 0) {
 			want_to_rate.SetActive (false);
 
 			PlayerPrefs.SetInt ("yes_no_rate_us", 0);
@@ -253,11 +253,11 @@ public class main_menu_1 : MonoBehaviour
 	}
 
 	//this function is called when the user have selected the mission from the mission selection panel
-	public void mission_btn_pressed (int mission_no1)
+	public void mission_btn_pressed (int selected_mission)
 	{
 		// Must be set before the panel is enabled below, because level_selection_locking reads it
 		// in OnEnable.
-		mission_no = mission_no1;//database  the selection made by the user for the missions
+		mission_no = selected_mission;//database  the selection made by the user for the missions
 
 		level_selection_panel.SetActive (true);//level selection panel is made active to show to selection the level for the game
 

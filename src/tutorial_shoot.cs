@@ -18,8 +18,8 @@ public class tutorial_shoot : MonoBehaviour
         if (!is_hitted)
         {
 
-            int o = 256;  //mask of layer 8; inverted below so every other layer is hit
-            o = ~o;
+            int layer_mask = 256;  //mask of layer 8; inverted below so every other layer is hit
+            layer_mask = ~layer_mask;
 
 
             Vector3 init_pos = Vector3.zero;
@@ -29,7 +29,7 @@ public class tutorial_shoot : MonoBehaviour
 
 
             // Hits are checked up to 2000 units, on every layer except 8.
-            if (Physics.Raycast(ray.origin, ray.direction * 2000, out hits, 2000f, o))     //out hit stores all info abt that point from ray
+            if (Physics.Raycast(ray.origin, ray.direction * 2000, out hits, 2000f, layer_mask))     //out hit stores all info abt that point from ray
             {
 
                 init_pos = hits.point;
