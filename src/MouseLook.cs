@@ -41,8 +41,8 @@ public class MouseLook : MonoBehaviour
 
     array_start_pos start_positions_script;
 
-    public UnityEngine.GameObject slider_obj;
-    public UnityEngine.GUITexture slider_tex;
+    public GameObject slider_obj;
+    public GUITexture slider_tex;
 
     void Awake()
     {
@@ -102,15 +102,15 @@ public class MouseLook : MonoBehaviour
             // In the opening sweep, the target yaw moves toward start_x_rot_value at 300 degrees
             // per second. For example, at 60 fps it goes from 0 to 35 in about 7 frames, while
             // rotationX closes a third of the remaining gap each frame.
-            rotationXtemp = UnityEngine.Mathf.MoveTowards(rotationXtemp, start_x_rot_value, 300 * Time.deltaTime);
+            rotationXtemp = Mathf.MoveTowards(rotationXtemp, start_x_rot_value, 300 * Time.deltaTime);
 
             rotationX += (rotationXtemp - rotationX) / 3 * Time.timeScale;
             rotationY += (rotationYtemp - rotationY) / 3 * Time.timeScale;
 
-            rotationY = UnityEngine.Mathf.Clamp(rotationY, minimumY, maximumY);
-            rotationX = UnityEngine.Mathf.Clamp(rotationX, minimumX, maximumX);
+            rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+            rotationX = Mathf.Clamp(rotationX, minimumX, maximumX);
 
-            transform.rotation = UnityEngine.Quaternion.Lerp(transform.rotation, UnityEngine.Quaternion.Euler(new Vector3(rotationY, rotationX, 0)), 20 * Time.deltaTime);
+            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(new Vector3(rotationY, rotationX, 0)), 20 * Time.deltaTime);
 
 
             // When the sweep lands, restore the level limits, pause time and show the objective.
@@ -132,7 +132,7 @@ public class MouseLook : MonoBehaviour
             return;
         }
 
-        if (UnityEngine.Application.platform == RuntimePlatform.Android || UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer)
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
             if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved)
             {
                 // A drag over the zoom slider texture adjusts zoom and must not aim.
@@ -161,10 +161,10 @@ public class MouseLook : MonoBehaviour
                     rotationX += (rotationXtemp - rotationX) / 3 * Time.timeScale;
                     rotationY += (rotationYtemp - rotationY) / 3 * Time.timeScale;
 
-                    rotationY = UnityEngine.Mathf.Clamp(rotationY, minimumY, maximumY);
-                    rotationX = UnityEngine.Mathf.Clamp(rotationX, minimumX, maximumX);
+                    rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+                    rotationX = Mathf.Clamp(rotationX, minimumX, maximumX);
 
-                    transform.rotation = UnityEngine.Quaternion.Lerp(transform.rotation, UnityEngine.Quaternion.Euler(new Vector3(-rotationY, rotationX, 0)), 9 * Time.deltaTime);
+                    transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(new Vector3(-rotationY, rotationX, 0)), 9 * Time.deltaTime);
                 }
 
                 // once makes the first drag in tutorial step 1 schedule the zoom prompt only once,
@@ -207,9 +207,9 @@ public class MouseLook : MonoBehaviour
         slider_finger_id_not_move = -1;
     }
 
-    private UnityEngine.Camera cam_scope_zoom;
+    private Camera cam_scope_zoom;
 
-    public void currently_gun_zoom_cam_active(UnityEngine.GameObject obj)
+    public void currently_gun_zoom_cam_active(GameObject obj)
     {
     }
 
