@@ -15,8 +15,8 @@ public class level_selection_locking : MonoBehaviour
 
 		mission_selected = main_menu_1.mission_no;
 		int levels_open;
-		// With 10 levels per mission and 13 unlocked, mission 1 shows 3 open levels, mission 0
-		// shows all 10, and mission 2 shows none.
+		// With 30 levels per mission and 33 unlocked, mission 1 shows 3 open levels, mission 0
+		// shows all 30, and mission 2 shows none.
 		if (levels_unlocked / mission_sel_locking.levels_in_mission == mission_selected) {
 			levels_open = levels_unlocked % mission_sel_locking.levels_in_mission;
 		} else if (levels_unlocked / mission_sel_locking.levels_in_mission < mission_selected) {

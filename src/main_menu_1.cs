@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class main_menu_1 : MonoBehaviour
 {
 	/// <summary>
-	/// Read by level_selection_locking when its panel is enabled, and scaled by 30 in
+	/// Read by level_selection_locking when its panel is enabled, and scaled by levels_in_mission in
 	/// level_btn_pressed; being static, it outlives scene loads.
 	/// </summary>
 	public static int mission_no = 0;// the indefinte factor for the missions....used to increase the number of missions in the game
@@ -157,7 +157,7 @@ public class main_menu_1 : MonoBehaviour
 	//this function is aclled to shoe the rate us popup in the game
 	public void show_pop_up ()
 	{
-		this.rate_us_panel.SetActive (true);//this enable the rate us ui which then ask for user input for rate us
+		rate_us_panel.SetActive (true);//this enable the rate us ui which then ask for user input for rate us
 	}
 
 	//yes button
@@ -283,12 +283,12 @@ public class main_menu_1 : MonoBehaviour
 	//this function is called when the player have selected the level from the level selection panel //parameter is to tell which level has been selected by the playe
 	public void level_btn_pressed (int level_no_pressed)
 	{
-		// The global level number is the pressed number plus mission_no * 30, so mission 2, button
-		// 5 gives 65. The 30 is fixed here, separate from mission_sel_locking.levels_in_mission.
+		// The global level number is the pressed number plus mission_no * levels_in_mission (30),
+		// so mission 2, button 5 gives 65.
 		level_no = level_no_pressed;
 		//this assigns the level no correctly to each mission
 		//this also make it possible to add more levels and missions to each level
-		level_no = level_no + (mission_no) * 30;
+		level_no = level_no + mission_no * mission_sel_locking.levels_in_mission;
 
 		mission_selection_panel.SetActive (false);//mission panel is desactivated
 		GameManager.level_no = level_no;
