@@ -96,9 +96,7 @@ public class enemy_damage : MonoBehaviour {
 		
 		GameManager.soldier_killed = GameManager.soldier_killed + 1;
 		
-		InGameGUI gui_script_local = GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>();
-		
-		gui_script_local.update_soldier_killed();
+		GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>().update_soldier_killed();
 		
 		if(GameObject.FindGameObjectWithTag("interactive_sound")!=null)
 		{

@@ -64,8 +64,7 @@ public class gentle_man_walk_run : MonoBehaviour {
 
         if (walk_or_run)
         {
-            float step;
-            step = speed * Time.deltaTime;
+            float step = speed * Time.deltaTime;
             transform.position = Vector3.MoveTowards(transform.position, dest_pos.position, step);
             transform.LookAt(dest_pos);
             counter = counter + 1;

@@ -18,11 +18,9 @@ public class tutorial_shoot : MonoBehaviour
         if (!is_hitted)
         {
 
-            int layer_mask = 256;  //mask of layer 8; inverted below so every other layer is hit
-            layer_mask = ~layer_mask;
+            int layer_mask = ~256;  //every layer but layer 8, whose mask is 256
 
 
-            Vector3 init_pos = Vector3.zero;
             // The ray goes through the screen center, where the crosshair sits.
             Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width / 2, Screen.height / 2, 0f));
             RaycastHit hits;
@@ -32,7 +30,6 @@ public class tutorial_shoot : MonoBehaviour
             if (Physics.Raycast(ray.origin, ray.direction * 2000, out hits, 2000f, layer_mask))     //out hit stores all info abt that point from ray
             {
 
-                init_pos = hits.point;
                 GameObject found_object = hits.transform.gameObject;
                 if (found_object != null)
                 {
