@@ -96,7 +96,7 @@ public class enemy_damage : MonoBehaviour {
 		
 		GameManager.soldier_killed = GameManager.soldier_killed + 1;
 		
-		GameObject.FindGameObjectWithTag("ingamegui").GetComponent<InGameGUI>().update_soldier_killed();
+		gui_script.update_soldier_killed();
 		
 		if(GameObject.FindGameObjectWithTag("interactive_sound")!=null)
 		{
