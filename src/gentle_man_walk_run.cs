@@ -78,8 +78,8 @@ public class gentle_man_walk_run : MonoBehaviour {
                 if (dist <= 0.2f)
                 {
                     walk_or_run = false;
-                    // With points_to_go 2, the first arrival
-                    // talks and then heads to trasn[1], and the second arrival ends the route.
+                    // With points_to_go 2, the first arrival talks and then heads to trasn[1], and the
+                    // second arrival ends the route.
                     points_reached = points_reached + 1;
                     if (points_reached >= points_to_go)
                     {
